@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public partial class destroy_erc : MonoBehaviour
+{
+    public virtual void Start()
+    {
+        if (Application.internetReachability != NetworkReachability.NotReachable)
+            recl.SetActive(true);
+        else
+            this.enabled = false;
+    }
+}
