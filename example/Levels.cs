@@ -26,10 +26,10 @@ public static class Levels
 
     static GameObject Make(string name, Transform parent = null, params Type[] components)
     {
-        var made = new GameObject(name, components);
-        made.transform.parent = parent;
-        Levels.made.Add(made);
-        return made;
+        var g = new GameObject(name, components);
+        g.transform.parent = parent;
+        made.Add(g);
+        return g;
     }
 
     static GameObject Off(GameObject g)

@@ -82,8 +82,7 @@ public class FlyTests : GameTest
     [Fact]
     public void Slot_4_with_the_spider_passed_plays_the_second_animators()
     {
-        PlayerPrefs.SetInt("podiumpos", 4);
-        PlayerPrefs.SetInt("bests", 15);
+        Prefs(("podiumpos", 4), ("bests", 15));
         Load(1);
         Do("tap");
         Assert.True(Get<Animator>("bobanim2").GetBool("polet"));

@@ -29,6 +29,11 @@ public abstract class GameTest
         Levels.Register();
     }
 
+    protected static void Prefs(params (string key, int value)[] prefs)
+    {
+        foreach ((string key, int value) in prefs) PlayerPrefs.SetInt(key, value);
+    }
+
     protected static void Load(int level) => Host.Load(level);
 
     protected static void Do(params string[] commands)

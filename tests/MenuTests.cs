@@ -11,11 +11,7 @@ public class MenuTests : GameTest
     [Fact]
     public void Menu_shows_best_scores_and_stars()
     {
-        PlayerPrefs.SetInt("best", 3);
-        PlayerPrefs.SetInt("bestj", 7);
-        PlayerPrefs.SetInt("bestr", 15);
-        PlayerPrefs.SetInt("bests", 12);
-        PlayerPrefs.SetInt("bestgs", 9);
+        Prefs(("best", 3), ("bestj", 7), ("bestr", 15), ("bests", 12), ("bestgs", 9));
         Load(0);
         Do("frames 1");
         Assert.Equal(new[] { "3", "7", "15", "12", "9" }, new[] { "fl_best", "jm_best", "rn_best", "sp_best", "gs_best" }.Select(Text));
@@ -38,7 +34,7 @@ public class MenuTests : GameTest
     [InlineData(30, 250, 250)]
     public void Star_tiers_at_their_edges(int best, float x, float spiderX)
     {
-        foreach (string key in new[] { "best", "bestj", "bestr", "bests" }) PlayerPrefs.SetInt(key, best);
+        Prefs(("best", best), ("bestj", best), ("bestr", best), ("bests", best));
         Load(0);
         Do("frames 1");
         Assert.Equal(new[] { x, x, x, spiderX }, stars.Select(s => Get<RectTransform>(s).anchoredPosition.x));
@@ -80,11 +76,7 @@ public class MenuTests : GameTest
     [Fact]
     public void Podium_turns_to_the_stored_slot_and_steps()
     {
-        PlayerPrefs.SetInt("podiumpos", 2);
-        PlayerPrefs.SetInt("bestj", 30);
-        PlayerPrefs.SetInt("best", 29);
-        PlayerPrefs.SetInt("bestr", 30);
-        PlayerPrefs.SetInt("bests", 15);
+        Prefs(("podiumpos", 2), ("bestj", 30), ("best", 29), ("bestr", 30), ("bests", 15));
         Load(0);
         Do("frames 1");
         Assert.Equal(new[] { false, false, true, false, false }, Podium().Select(a => a.GetBool("New Bool")));
@@ -133,8 +125,7 @@ public class MenuTests : GameTest
     [Fact]
     public void Later_launches_skip_the_prompt_and_show_the_rating_button_after_a_yes()
     {
-        PlayerPrefs.SetInt("RaziZahodov", 4);
-        PlayerPrefs.SetInt("nole", 1);
+        Prefs(("RaziZahodov", 4), ("nole", 1));
         Load(0);
         Do("frames 1");
         Assert.Equal(5, PlayerPrefs.GetInt("RaziZahodov"));

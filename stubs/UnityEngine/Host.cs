@@ -40,7 +40,7 @@ namespace UnityEngine
             if (Time.timeScale > 0)
             {
                 Each("FixedUpdate");
-                foreach (Rigidbody body in Scene.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody>()).ToList())
+                foreach (Rigidbody body in Live<Rigidbody>())
                     body.Step(Time.deltaTime);
             }
             Each("Update");
@@ -70,8 +70,10 @@ namespace UnityEngine
             if (SceneManager.builders.TryGetValue(level, out Action build)) build();
         }
 
-        static List<MonoBehaviour> Scripts() =>
-            Scene.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>()).Where(s => s.enabled).ToList();
+        // The components of that kind on active scene objects, as they are now.
+        internal static List<T> Live<T>() => Scene.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToList();
+
+        static List<MonoBehaviour> Scripts() => Live<MonoBehaviour>().Where(s => s.enabled).ToList();
 
         static void Each(string method)
         {

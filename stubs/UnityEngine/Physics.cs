@@ -10,12 +10,12 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1;
         public bool useGravity = true;
         public RigidbodyConstraints constraints;
         public Vector3 position { get => transform.position; set => transform.position = value; }
 
-        public void AddForce(Vector3 force) => velocity = velocity + force * (0.02f / mass);
+        // Mass 1: the force over one 0.02 s step.
+        public void AddForce(Vector3 force) => velocity = velocity + force * 0.02f;
         public void AddRelativeForce(float x, float y, float z) => AddForce(transform.rotation * new Vector3(x, y, z));
 
         internal void Step(float seconds)
@@ -31,7 +31,7 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center, size = new Vector3(1, 1, 1);
+        public Vector3 size = new Vector3(1, 1, 1);
     }
 
     public struct RaycastHit
@@ -66,13 +66,13 @@ namespace UnityEngine
         {
             hitInfo = default;
             Vector3 d = direction * (1 / direction.magnitude);
-            foreach (BoxCollider box in Host.Scene.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<BoxCollider>()))
+            foreach (BoxCollider box in Host.Live<BoxCollider>())
             {
                 Vector3 s = box.transform.localScale, p = box.transform.position;
                 float near = 0, far = maxDistance;
-                if (Slab(origin.x, d.x, p.x + box.center.x * s.x, box.size.x * s.x, ref near, ref far)
-                    && Slab(origin.y, d.y, p.y + box.center.y * s.y, box.size.y * s.y, ref near, ref far)
-                    && Slab(origin.z, d.z, p.z + box.center.z * s.z, box.size.z * s.z, ref near, ref far))
+                if (Slab(origin.x, d.x, p.x, box.size.x * s.x, ref near, ref far)
+                    && Slab(origin.y, d.y, p.y, box.size.y * s.y, ref near, ref far)
+                    && Slab(origin.z, d.z, p.z, box.size.z * s.z, ref near, ref far))
                 {
                     maxDistance = near;
                     hitInfo = new RaycastHit { point = origin + d * near, collider = box };
