@@ -34,7 +34,7 @@ public class FlyTests : GameTest
         Do("click pauseDel", "send Bob OnTriggerEnter end");
         Assert.True(Get<Animator>("bobanim").GetBool("end"));
         Assert.Equal("1", Text("text_score_end"));
-        Assert.Equal("0", Text("text_score_end_best"));
+        Assert.Equal("1", Text("text_score_end_best"));
         Assert.Equal(1, PlayerPrefs.GetInt("best"));
         Assert.True(Shown("boom"));
         Do("send Bob OnTriggerEnter end", "frames 40");

@@ -187,10 +187,10 @@ public class Spider : MonoBehaviour {
 
     void Saveve()
     {
-        text_score_end_best.text = PlayerPrefs.GetInt("bests").ToString();
         if (!PlayerPrefs.HasKey("bests")) PlayerPrefs.SetInt("bests", scorint);
         else if (PlayerPrefs.GetInt("bests") < scorint) PlayerPrefs.SetInt("bests", scorint);
         PlayerPrefs.Save();
+        text_score_end_best.text = PlayerPrefs.GetInt("bests").ToString();
     }
 
     void Reclama()

@@ -160,13 +160,13 @@ public class jump : MonoBehaviour {
 
 	void Saveve()
 	{
-		text_score_end_best.text = PlayerPrefs.GetInt ("bestj").ToString ();
 		if(!PlayerPrefs.HasKey ("bestj")){
 			PlayerPrefs.SetInt("bestj",scorintjump);
 		}else if (PlayerPrefs.GetInt ("bestj") < scorintjump){
 			PlayerPrefs.SetInt("bestj",scorintjump);
 		}
 		PlayerPrefs.Save ();
+		text_score_end_best.text = PlayerPrefs.GetInt ("bestj").ToString ();
 	}
 
 	void OnCollisionEnter(Collision collision){

@@ -114,13 +114,13 @@ public class polet : MonoBehaviour {
 
 	void Saveve()
 	{
-		text_score_end_best.text = PlayerPrefs.GetInt ("best").ToString ();
 		if(!PlayerPrefs.HasKey ("best")){
 			PlayerPrefs.SetInt("best",scorint);
 		}else if (PlayerPrefs.GetInt ("best") < scorint){
 			PlayerPrefs.SetInt("best",scorint);
 		}
 		PlayerPrefs.Save ();
+		text_score_end_best.text = PlayerPrefs.GetInt ("best").ToString ();
 	}
 
 	void Reclama()

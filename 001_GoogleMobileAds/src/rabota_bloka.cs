@@ -9,7 +9,7 @@ public class rabota_bloka : MonoBehaviour {
 	void Start () {
 		transform.GetChild(0).gameObject.SetActive(true);
 		transform.GetChild(1).gameObject.SetActive(true);
-		speed = Random.Range(2,3);
+		speed = Random.Range(2f,3f);
 		ojidanie = Random.Range(1,3);
 	}
 	

@@ -47,7 +47,7 @@ public class world : MonoBehaviour {
 	{
 
 		pos.z+=20;
-		pos.y = Random.Range(-2,-3);
+		pos.y = Random.Range(-2f,-3f);
 		if(cube_col<10){
 			Transform pregr_prog = Instantiate(pregradi_20m[Random.Range(0,2)],pos,Quaternion.identity) as Transform;
 		}else{
