@@ -14,11 +14,11 @@ public class DiagonalChanger : MonoBehaviour
         }
         if (coeficientDiagonali < 1.4f)
         {
-            cam.GetComponent<Camera>().fieldOfView = 70;
+            cam.fieldOfView = 70;
         }
         else if (coeficientDiagonali < 1.65f)
         {
-            cam.GetComponent<Camera>().fieldOfView = 65;
+            cam.fieldOfView = 65;
         }
     }
 }

@@ -16,10 +16,10 @@ public class Sila_puli : MonoBehaviour {
 	}
 	void OnCollisionEnter(Collision collision){
 		if (collision.transform.tag == "cube") {
-			Transform poj = Instantiate (expl, collision.contacts [0].point, Quaternion.identity) as Transform;
+			Transform poj = Instantiate (expl, collision.contacts [0].point, Quaternion.identity);
 			poj.LookAt (collision.transform);
 			// Parenting to the cube makes the effect move with it.
-			poj.parent = collision.transform.transform;
+			poj.parent = collision.transform;
 			if(Konec.estzvuk){
 				audsourse.pitch = Random.Range(0.9f, 1.1f);
 				audsourse.PlayOneShot(udar);

@@ -21,7 +21,7 @@ public class Spawn_cubov : MonoBehaviour {
 	void Start (){
 		// The first section goes at x = 0 because spawnpos2 starts at zero; Random.Range(0, 5)
 		// picks indices 0 to 4, so each array needs five entries.
-		Transform f = Instantiate (gr [Random.Range (0, 5)], new Vector3 (spawnpos2, 0, 2.47f), Quaternion.identity) as Transform;
+		Instantiate (gr [Random.Range (0, 5)], new Vector3 (spawnpos2, 0, 2.47f), Quaternion.identity);
 	}
 	// Update is called once per frame
 	void Update () {
@@ -33,22 +33,22 @@ public class Spawn_cubov : MonoBehaviour {
 				if(Random.Range(0, 4) != 0){
 					// The integer Random.Range leaves out its maximum, so heights run from -4 to
 					// 5.
-					Transform s = Instantiate(qub, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity) as Transform;
+					Instantiate(qub, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity);
 				}else{
 					if(Random.Range(0, 2) == 0){
-					Transform s = Instantiate(qub_re, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity) as Transform;
+					Instantiate(qub_re, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity);
 					}else{
-						Transform s = Instantiate(qub_bl, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity) as Transform;
+						Instantiate(qub_bl, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity);
 					}
 				}
 			}else if(spawnpos > 100){
 				if(Random.Range(0, 4) != 0){
-					Transform s = Instantiate(qub, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity) as Transform;
+					Instantiate(qub, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity);
 				}else{
-					Transform s = Instantiate(qub_re, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity) as Transform;
+					Instantiate(qub_re, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity);
 				}
 			}else{
-				Transform s = Instantiate(qub, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity) as Transform;
+				Instantiate(qub, new Vector3(spawnpos, Random.Range(-4, 6), 1.6f), Quaternion.identity);
 			}
 		}
 		if (spawnpos2 < transform.position.x + 40) {
@@ -56,13 +56,13 @@ public class Spawn_cubov : MonoBehaviour {
 			print (spawnpos2);
 			// Sections step by 40: 40 and 80 use gr, 120 to 200 bl, 240 and 280 ye, 320 onward re.
 			if(spawnpos2 > 300){
-				Transform f = Instantiate (re [Random.Range (0, 5)], new Vector3 (spawnpos2, 0, 2.47f), Quaternion.identity) as Transform;
+				Instantiate (re [Random.Range (0, 5)], new Vector3 (spawnpos2, 0, 2.47f), Quaternion.identity);
 			}else if(spawnpos2 > 200){
-				Transform f = Instantiate (ye [Random.Range (0, 5)], new Vector3 (spawnpos2, 0, 2.47f), Quaternion.identity) as Transform;
+				Instantiate (ye [Random.Range (0, 5)], new Vector3 (spawnpos2, 0, 2.47f), Quaternion.identity);
 			}else if(spawnpos2 > 100){
-				Transform f = Instantiate (bl [Random.Range (0, 5)], new Vector3 (spawnpos2, 0, 2.47f), Quaternion.identity) as Transform;
+				Instantiate (bl [Random.Range (0, 5)], new Vector3 (spawnpos2, 0, 2.47f), Quaternion.identity);
 			}else{
-				Transform f = Instantiate (gr [Random.Range (0, 5)], new Vector3 (spawnpos2, 0, 2.47f), Quaternion.identity) as Transform;
+				Instantiate (gr [Random.Range (0, 5)], new Vector3 (spawnpos2, 0, 2.47f), Quaternion.identity);
 			}
 		}
 	}

@@ -19,7 +19,7 @@ public class Strelyau : MonoBehaviour {
 		shkala.fillAmount = 1 - ojid;
 		if (Input.GetMouseButtonDown (0) && ojid < 0) {
 			ojid = 1;
-			Transform bull = Instantiate (snarad, stvol.position, stvol.rotation) as Transform;
+			Instantiate (snarad, stvol.position, stvol.rotation);
 			if(Konec.estzvuk){
 				audsourse.PlayOneShot(vistrel);
 			}

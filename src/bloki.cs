@@ -19,26 +19,26 @@ public class bloki : MonoBehaviour {
 			{
 				rand = (int)Random.Range(0.0f,2.8f);
 				if(rand == 0){
-					pregr = Instantiate(blok4,new Vector3(2.5f,ygrik,0),Quaternion.identity) as Transform;
+					pregr = Instantiate(blok4,new Vector3(2.5f,ygrik,0),Quaternion.identity);
 				}else if(rand == 1){
-					pregr = Instantiate(blok5,new Vector3(2.5f,ygrik,0),Quaternion.identity) as Transform;
+					pregr = Instantiate(blok5,new Vector3(2.5f,ygrik,0),Quaternion.identity);
 				}else if(rand == 2){
-					pregr = Instantiate(blok5,new Vector3(2.5f,ygrik,0),Quaternion.identity) as Transform;
+					pregr = Instantiate(blok5,new Vector3(2.5f,ygrik,0),Quaternion.identity);
 				}
 			}else{
 				rand = (int)Random.Range(0.0f,5.8f);
 				if(rand == 0){
-					pregr = Instantiate(blok1,new Vector3(2.5f,ygrik,0),Quaternion.identity) as Transform;
+					pregr = Instantiate(blok1,new Vector3(2.5f,ygrik,0),Quaternion.identity);
 				}else if(rand == 1){
-					pregr = Instantiate(blok2,new Vector3(2.5f,ygrik,0),Quaternion.identity) as Transform;
+					pregr = Instantiate(blok2,new Vector3(2.5f,ygrik,0),Quaternion.identity);
 				}else if(rand == 2){
-					pregr = Instantiate(blok3,new Vector3(2.5f,ygrik,0),Quaternion.identity) as Transform;
+					pregr = Instantiate(blok3,new Vector3(2.5f,ygrik,0),Quaternion.identity);
 				}else if(rand == 3){
-					pregr = Instantiate(blok4,new Vector3(2.5f,ygrik,0),Quaternion.identity) as Transform;
+					pregr = Instantiate(blok4,new Vector3(2.5f,ygrik,0),Quaternion.identity);
 				}else if(rand == 4){
-					pregr = Instantiate(blok5,new Vector3(2.5f,ygrik,0),Quaternion.identity) as Transform;
+					pregr = Instantiate(blok5,new Vector3(2.5f,ygrik,0),Quaternion.identity);
 				}else if(rand == 5){
-					pregr = Instantiate(blok5,new Vector3(2.5f,ygrik,0),Quaternion.identity) as Transform;
+					pregr = Instantiate(blok5,new Vector3(2.5f,ygrik,0),Quaternion.identity);
 				}
 			}
 			pregr.name = i.ToString ();

@@ -16,7 +16,7 @@ public class dicoracii : MonoBehaviour {
 			pos.z += Random.Range(15,75);
 			pos.x = Random.Range(-50,-70);
 			dicaracion = kamni[Random.Range(0,kamni.Length)];
-			Transform prog = Instantiate(dicaracion,pos,Quaternion.Euler(0,Random.Range(0,359),0)) as Transform;
+			Transform prog = Instantiate(dicaracion,pos,Quaternion.Euler(0,Random.Range(0,359),0));
 			float scale = Random.Range(0.5f,1.5f);
 			prog.localScale = new Vector3(scale,scale,scale);
 		}

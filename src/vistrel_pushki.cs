@@ -17,7 +17,7 @@ public class vistrel_pushki : MonoBehaviour {
         {
             if (tim > 1f)
             {
-                Transform oji = (Transform)Instantiate(blust, otkuda_strelyat.position, Quaternion.identity);
+                Instantiate(blust, otkuda_strelyat.position, Quaternion.identity);
             }
             tim = 0f;
         }

@@ -35,7 +35,7 @@ public class world : MonoBehaviour {
 					pos.y = Random.Range(-0.5f,-4.5f);
 				}
 				oldd = pos.y;
-				Transform pregr_prog = Instantiate(pregrada_easy,pos,Quaternion.identity) as Transform;
+				Instantiate(pregrada_easy,pos,Quaternion.identity);
 			}else{
 				spawnPregrad20m();
 			}
@@ -49,9 +49,9 @@ public class world : MonoBehaviour {
 		pos.z+=20;
 		pos.y = Random.Range(-2f,-3f);
 		if(cube_col<10){
-			Transform pregr_prog = Instantiate(pregradi_20m[Random.Range(0,2)],pos,Quaternion.identity) as Transform;
+			Instantiate(pregradi_20m[Random.Range(0,2)],pos,Quaternion.identity);
 		}else{
-			Transform pregr_prog = Instantiate(pregradi_20m[Random.Range(0,pregradi_20m.Length)],pos,Quaternion.identity) as Transform;
+			Instantiate(pregradi_20m[Random.Range(0,pregradi_20m.Length)],pos,Quaternion.identity);
 		}
 	}
 }
