@@ -19,40 +19,40 @@ public class perenos_cameri : MonoBehaviour
         sp_best.text = PlayerPrefs.GetInt("bests").ToString();
         gs_best.text = PlayerPrefs.GetInt("bestgs").ToString();
 
-        int repptree = PlayerPrefs.GetInt("best");
-        int repptree2 = PlayerPrefs.GetInt("bestj");
-        int repptree3 = PlayerPrefs.GetInt("bestr");
-        int repptree5 = PlayerPrefs.GetInt("bests");
+        int best_fly = PlayerPrefs.GetInt("best");
+        int best_jump = PlayerPrefs.GetInt("bestj");
+        int best_run = PlayerPrefs.GetInt("bestr");
+        int best_spy = PlayerPrefs.GetInt("bests");
 
-        if (repptree == 0) zv_fly.anchoredPosition = new Vector2(0f, 0f);
-        else if (repptree > 0 && repptree < 5) zv_fly.anchoredPosition = new Vector2(50f, 0f);
-        else if (repptree > 4 && repptree < 11) zv_fly.anchoredPosition = new Vector2(100f, 0f);
-        else if (repptree > 10 && repptree < 21) zv_fly.anchoredPosition = new Vector2(150f, 0f);
-        else if (repptree > 20 && repptree < 30) zv_fly.anchoredPosition = new Vector2(200f, 0f);
-        else if (repptree > 29) zv_fly.anchoredPosition = new Vector2(250f, 0f);
-
-
-        if (repptree2 == 0) zv_jum.anchoredPosition = new Vector2(0f, 0f);
-        else if (repptree2 > 0 && repptree2 < 5) zv_jum.anchoredPosition = new Vector2(50f, 0f);
-        else if (repptree2 > 4 && repptree2 < 11) zv_jum.anchoredPosition = new Vector2(100f, 0f);
-        else if (repptree2 > 10 && repptree2 < 21) zv_jum.anchoredPosition = new Vector2(150f, 0f);
-        else if (repptree2 > 20 && repptree2 < 30) zv_jum.anchoredPosition = new Vector2(200f, 0f);
-        else if (repptree2 > 29) zv_jum.anchoredPosition = new Vector2(250f, 0f);
+        if (best_fly == 0) zv_fly.anchoredPosition = new Vector2(0f, 0f);
+        else if (best_fly > 0 && best_fly < 5) zv_fly.anchoredPosition = new Vector2(50f, 0f);
+        else if (best_fly > 4 && best_fly < 11) zv_fly.anchoredPosition = new Vector2(100f, 0f);
+        else if (best_fly > 10 && best_fly < 21) zv_fly.anchoredPosition = new Vector2(150f, 0f);
+        else if (best_fly > 20 && best_fly < 30) zv_fly.anchoredPosition = new Vector2(200f, 0f);
+        else if (best_fly > 29) zv_fly.anchoredPosition = new Vector2(250f, 0f);
 
 
-        if (repptree3 == 0) zv_run.anchoredPosition = new Vector2(0f, 0f);
-        else if (repptree3 > 0 && repptree3 < 5) zv_run.anchoredPosition = new Vector2(50f, 0f);
-        else if (repptree3 > 4 && repptree3 < 11) zv_run.anchoredPosition = new Vector2(100f, 0f);
-        else if (repptree3 > 10 && repptree3 < 21) zv_run.anchoredPosition = new Vector2(150f, 0f);
-        else if (repptree3 > 20 && repptree3 < 30) zv_run.anchoredPosition = new Vector2(200f, 0f);
-        else if (repptree3 > 29) zv_run.anchoredPosition = new Vector2(250f, 0f);
+        if (best_jump == 0) zv_jum.anchoredPosition = new Vector2(0f, 0f);
+        else if (best_jump > 0 && best_jump < 5) zv_jum.anchoredPosition = new Vector2(50f, 0f);
+        else if (best_jump > 4 && best_jump < 11) zv_jum.anchoredPosition = new Vector2(100f, 0f);
+        else if (best_jump > 10 && best_jump < 21) zv_jum.anchoredPosition = new Vector2(150f, 0f);
+        else if (best_jump > 20 && best_jump < 30) zv_jum.anchoredPosition = new Vector2(200f, 0f);
+        else if (best_jump > 29) zv_jum.anchoredPosition = new Vector2(250f, 0f);
 
-        if (repptree5 == 0) zv_spy.anchoredPosition = new Vector2(0f, 0f);
-        else if (repptree5 > 0 && repptree5 < 5) zv_spy.anchoredPosition = new Vector2(50f, 0f);
-        else if (repptree5 > 4 && repptree5 < 8) zv_spy.anchoredPosition = new Vector2(100f, 0f);
-        else if (repptree5 > 7 && repptree5 < 10) zv_spy.anchoredPosition = new Vector2(150f, 0f);
-        else if (repptree5 > 9 && repptree5 < 15) zv_spy.anchoredPosition = new Vector2(200f, 0f);
-        else if (repptree5 > 14) zv_spy.anchoredPosition = new Vector2(250f, 0f);
+
+        if (best_run == 0) zv_run.anchoredPosition = new Vector2(0f, 0f);
+        else if (best_run > 0 && best_run < 5) zv_run.anchoredPosition = new Vector2(50f, 0f);
+        else if (best_run > 4 && best_run < 11) zv_run.anchoredPosition = new Vector2(100f, 0f);
+        else if (best_run > 10 && best_run < 21) zv_run.anchoredPosition = new Vector2(150f, 0f);
+        else if (best_run > 20 && best_run < 30) zv_run.anchoredPosition = new Vector2(200f, 0f);
+        else if (best_run > 29) zv_run.anchoredPosition = new Vector2(250f, 0f);
+
+        if (best_spy == 0) zv_spy.anchoredPosition = new Vector2(0f, 0f);
+        else if (best_spy > 0 && best_spy < 5) zv_spy.anchoredPosition = new Vector2(50f, 0f);
+        else if (best_spy > 4 && best_spy < 8) zv_spy.anchoredPosition = new Vector2(100f, 0f);
+        else if (best_spy > 7 && best_spy < 10) zv_spy.anchoredPosition = new Vector2(150f, 0f);
+        else if (best_spy > 9 && best_spy < 15) zv_spy.anchoredPosition = new Vector2(200f, 0f);
+        else if (best_spy > 14) zv_spy.anchoredPosition = new Vector2(250f, 0f);
     }
 
     void Update()

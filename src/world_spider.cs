@@ -29,15 +29,15 @@ public class world_spider: MonoBehaviour {
                     if (kolvo_w < 5) pregr = Instantiate(world_Eesy[Random.Range(1, world_Eesy.Length)].transform, new Vector3(0f, 0f, pos), Quaternion.identity);
                     else if (kolvo_w < 10)
                     {
-                        int roflomet = (int)Random.Range(0.25f, 2f);
-                        if (roflomet == 0) pregr = Instantiate(world_Eesy[Random.Range(1, world_Eesy.Length)].transform, new Vector3(0f, 0f, pos), Quaternion.identity);
+                        int rand_vibora = (int)Random.Range(0.25f, 2f);
+                        if (rand_vibora == 0) pregr = Instantiate(world_Eesy[Random.Range(1, world_Eesy.Length)].transform, new Vector3(0f, 0f, pos), Quaternion.identity);
                         else pregr = Instantiate(world_Medium[Random.Range(1, world_Medium.Length)].transform, new Vector3(0f, 0f, pos), Quaternion.identity);
                     }
                     else
                     {
-                        int roflomet2 = (int)Random.Range(0.5f, 3.25f);
-                        if (roflomet2 == 0) pregr = Instantiate(world_Eesy[Random.Range(1, world_Eesy.Length)].transform, new Vector3(0f, 0f, pos), Quaternion.identity);
-                        else if(roflomet2 == 1) pregr = Instantiate(world_Medium[Random.Range(1, world_Medium.Length)].transform, new Vector3(0f, 0f, pos), Quaternion.identity);
+                        int rand_vibora2 = (int)Random.Range(0.5f, 3.25f);
+                        if (rand_vibora2 == 0) pregr = Instantiate(world_Eesy[Random.Range(1, world_Eesy.Length)].transform, new Vector3(0f, 0f, pos), Quaternion.identity);
+                        else if(rand_vibora2 == 1) pregr = Instantiate(world_Medium[Random.Range(1, world_Medium.Length)].transform, new Vector3(0f, 0f, pos), Quaternion.identity);
                         else pregr = Instantiate(world_High[Random.Range(1, world_High.Length)].transform, new Vector3(0f, 0f, pos), Quaternion.identity);
                     }
                 NumerovkaBlokov();
@@ -48,7 +48,6 @@ public class world_spider: MonoBehaviour {
 
     void NumerovkaBlokov ()
     {
-        int ojeri = kolvo_w + 2;
-        pregr.GetChild(0).GetChild(0).GetComponent<Text>().text = ojeri.ToString();
+        pregr.GetChild(0).GetChild(0).GetComponent<Text>().text = (kolvo_w + 2).ToString();
     }
 }
