@@ -24,7 +24,7 @@ public class Spider : MonoBehaviour {
     private float dist;
     [SerializeField] private Transform shtuka_dlya_napravlenia;
     private Transform napr;
-    private Transform dhdh, dhdh2, came;
+    private Transform came;
     private float sped;
     private float oldpos = 0f;
     private float forcee;
