@@ -1,12 +1,10 @@
-using System;
 using UnityEngine;
 
-[Serializable]
-public partial class destroy_erc : MonoBehaviour
+public class destroy_erc : MonoBehaviour
 {
     public GameObject recl;
 
-    public virtual void Start()
+    public void Start()
     {
         if (Application.internetReachability != NetworkReachability.NotReachable)
             recl.SetActive(true);
